@@ -19,8 +19,8 @@ public class hellcontroler : MonoBehaviour {
 	public GameObject fireRightGun;
 	public GameObject machneGunLft;
 	public GameObject machneGunRight;
-	private float destinationChangeRate = 0.4f;
-	private float currentTime;
+	private float fireInterval = 0.4f;
+	private float lastFireTime;
 	/// <summary>
 	/// Set by the menu before the stage scene loads; any value outside 1 to 7 means shots cost no
 	/// health.
@@ -35,14 +35,14 @@ public class hellcontroler : MonoBehaviour {
 		targetIndex = 0;
 		// Baseline for the fire interval, so the first shot comes 0.4 seconds after arriving in
 		// range.
-		currentTime = Time.time;
+		lastFireTime = Time.time;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 		
-		float step2 = localSpeed * Time.deltaTime;
+		float step = localSpeed * Time.deltaTime;
 		transform.LookAt(targets[targetIndex]);
 		
 		// Within minDistance the helicopter stops moving and hovers; beyond it, it keeps flying
@@ -51,8 +51,8 @@ public class hellcontroler : MonoBehaviour {
 		
 			transform.LookAt(Player_);
 				HelliStopTimer+=Time.deltaTime;
-			// With destinationChangeRate 0.4, a 3 second hover fires about 7 volleys.
-			if(Time.time > currentTime + destinationChangeRate)//helli shooting
+			// With fireInterval 0.4, a 3 second hover fires about 7 volleys.
+			if(Time.time > lastFireTime + fireInterval)//helli shooting
 			{
 				audio.PlayOneShot(heliShooting);
 				//health reduces when shooted 
@@ -93,7 +93,7 @@ public class hellcontroler : MonoBehaviour {
 					Destroy(fire1, 3.0f);
 					Destroy(fire2, 3.0f);
 			
-				currentTime = Time.time;
+				lastFireTime = Time.time;
 			}
 			else
 			{
@@ -109,7 +109,7 @@ public class hellcontroler : MonoBehaviour {
 			}
 		}              
 		else{
-		transform.position = Vector3.MoveTowards(transform.position,targets[targetIndex].position,step2);//helli keep moving
+		transform.position = Vector3.MoveTowards(transform.position,targets[targetIndex].position,step);//helli keep moving
 		}
 		
 }
