@@ -95,10 +95,6 @@ public class hellcontroler : MonoBehaviour {
 			
 				lastFireTime = Time.time;
 			}
-			else
-			{
-				
-			}
 			if(HelliStopTimer >= 3)//fly to next postion
 			{
 				
